@@ -1,0 +1,43 @@
+using E3series.Simplify.Entities.Base;
+using E3series.Simplify.Entities.Interfaces;
+
+namespace E3series.Simplify.Entities
+{
+    public class E3Board : ComWrapper, IBoard
+    {
+        public E3Board(E3Job job) : base(job, () => job.ComObject.CreateBoardObject())
+        {
+        }
+
+        public new e3.e3Board ComObject => UntypedComObject as e3.e3Board;
+
+        public int Id
+        {
+            get => GetId();
+            set => SetId(value);
+        }
+
+        public int SetId(int id)
+        {
+            return ComObject.SetId(id);
+        }
+
+        public int SetId(string globalId)
+        {
+            return ComObject.SetId(Parent.GetIdOfGid(globalId));
+        }
+
+        public int GetId()
+        {
+            return ComObject.GetId();
+        }
+
+        public string GlobalId => GetGlobalId();
+
+
+        public string GetGlobalId()
+        {
+            return Parent.GetGidOfId(Id);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using E3series.Simplify.Entities.Base;
+using E3series.Simplify.Entities.Interfaces;
+
+namespace E3series.Simplify.Entities
+{
+    /// <summary>
+    ///     Maßlinie
+    /// </summary>
+    public class E3Dimension : ComWrapper, IDimension
+    {
+        public E3Dimension(E3Job job) : base(job, () => job.ComObject.CreateDimensionObject())
+        {
+        }
+
+        public new e3.e3Dimension ComObject => UntypedComObject as e3.e3Dimension;
+
+        public int Id
+        {
+            get => GetId();
+            set => SetId(value);
+        }
+
+        public int SetId(int id)
+        {
+            return ComObject.SetId(id);
+        }
+
+        public int SetId(string globalId)
+        {
+            return ComObject.SetId(Parent.GetIdOfGid(globalId));
+        }
+
+        public int GetId()
+        {
+            return ComObject.GetId();
+        }
+
+        public string GlobalId => GetGlobalId();
+
+        public string GetGlobalId()
+        {
+            return Parent.GetGidOfId(Id);
+        }
+    }
+}

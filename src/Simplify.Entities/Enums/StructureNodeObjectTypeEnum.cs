@@ -1,0 +1,9 @@
+namespace E3series.Simplify.Entities.Enums
+{
+    public enum StructureNodeObjectTypeEnum
+    {
+        SheetsOnly,
+        DevicesOnly,
+        DevicesAndSheets
+    }
+}

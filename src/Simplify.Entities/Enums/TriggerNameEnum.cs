@@ -1,0 +1,10 @@
+namespace E3series.Simplify.Entities.Enums
+{
+    public enum TriggerNameEnum
+    {
+        BeforeExportPDF,
+        AfterExportPDF,
+        BeforePrint,
+        AfterPrint    
+    }
+}

@@ -1,0 +1,44 @@
+using E3series.Simplify.Entities.Base;
+using E3series.Simplify.Entities.Base.Interfaces;
+using E3series.Simplify.Entities.Interfaces;
+
+namespace E3series.Simplify.Entities
+{
+    public class E3Outline : ComWrapper, IOutline
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Creates an instance of E3Outline using a new physical outline.
+        /// </summary>
+        public E3Outline(E3Job job) : base(job, () => job.ComObject.CreateOutlineObject()) { }
+
+        #endregion
+
+        #region E^3 link
+
+        public new e3.e3Outline ComObject
+        {
+            get => UntypedComObject as e3.e3Outline;
+        }
+
+        #endregion
+
+        #region Implementing IEntity
+
+        public int Id
+        {
+            get => GetId();
+            set => SetId(value);
+        }
+        public int SetId(int id) => ComObject.SetId(id);
+        public int SetId(string globalId) => ComObject.SetId(((IJob)Parent).GetIdOfGid(globalId));
+        public int GetId() => ComObject.GetId();
+
+        public string GlobalId => GetGlobalId();
+
+        public string GetGlobalId() => ((IJob)Parent).GetGidOfId(Id);
+
+        #endregion
+    }
+}

@@ -1,0 +1,38 @@
+using e3;
+using E3series.Simplify.Entities.Base;
+using E3series.Simplify.Entities.Interfaces;
+
+namespace E3series.Simplify.Entities
+{
+    public class E3FunctionalUnit : ComWrapper, 
+        IFunctionalUnit
+    {
+        public E3FunctionalUnit(E3Job job) : base(job, () => { return job.ComObject.CreateFunctionalUnitObject(); }) { }
+
+        public e3FunctionalUnit ComObject => UntypedComObject as e3FunctionalUnit;
+
+        #region ID Item
+
+        public int Id
+        {
+            get => GetId();
+            set => SetId(value);
+        }
+
+        public int SetId(int id) => ComObject.SetId(id);
+
+        public int SetId(string globalId) => ComObject.SetId(((IJob)Parent).GetIdOfGid(globalId));
+
+        public int GetId() => ComObject.GetId();
+
+        #endregion
+
+        #region GID Item
+
+        public string GlobalId => GetGlobalId();
+
+        public string GetGlobalId() => ((IJob)Parent).GetGidOfId(Id);
+
+        #endregion
+    }
+}
