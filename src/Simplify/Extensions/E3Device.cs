@@ -182,12 +182,12 @@ namespace E3series.Simplify.Extensions.Entities
         /// <param name="device">The device.</param>
         public static PanelLocationStruct? GetPanelLocation(this IDeviceInterface device)
         {
-            object x, y, rotation;
-            object panelName;
+            object x, y, z, rotation;
+            object pivot = null;
 
-            int retval = device.GetPanelLocation(out x, out y, out rotation, out panelName);
+            int retval = device.GetPanelLocation(out x, out y, out z, out rotation, ref pivot);
 
-            return retval == 0 ? (PanelLocationStruct?)null : new PanelLocationStruct((double)x, (double)y, (double)rotation, panelName as string);
+            return retval == 0 ? (PanelLocationStruct?)null : new PanelLocationStruct((double)x, (double)y, (double)z, (double)rotation);
         }
 
 

@@ -24,9 +24,10 @@ namespace E3series.Simplify.Extensions
         public static string ReplaceSuffix(this string source, string oldSuffixSeparator, string newSuffixSeparator,
             StringComparison comp = StringComparison.InvariantCultureIgnoreCase)
         {
-            if (source.IndexOf(oldSuffixSeparator, comp) != -1)
+            var suffixPosition = source.IndexOf(oldSuffixSeparator, comp);
+            if (suffixPosition != -1)
             {
-                return source.Remove(0, oldSuffixSeparator.Length).Insert(0, newSuffixSeparator);
+                return source.Remove(suffixPosition, oldSuffixSeparator.Length).Insert(suffixPosition, newSuffixSeparator);
             }
 
             return source;

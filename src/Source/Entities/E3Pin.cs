@@ -187,6 +187,24 @@ namespace E3series.Simplify.Entities
             return iterator;
         }
 
+        /// <summary>
+        /// Returns the cores of the pin.
+        /// </summary>
+        public IEnumerable<IPin> GetCores(IPin iterator)
+            => iterator.GetEnumerable(ComObject.GetCoreIdsList);
+
+        /// <summary>
+        /// Returns the destinations of the pin.
+        /// </summary>
+        public IEnumerable<IPin> GetDestinations(IPin iterator)
+            => iterator.GetEnumerable(ComObject.GetDestinationIdsList);
+
+        /// <summary>
+        /// Returns the views of the pin.
+        /// </summary>
+        public IEnumerable<IPin> GetViews(IPin iterator)
+            => iterator.GetEnumerable(ComObject.GetViewIdsList);
+
         #endregion
     }
 }

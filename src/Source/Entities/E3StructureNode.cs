@@ -143,6 +143,12 @@ namespace E3series.Simplify.Entities
             }
         }
 
+        /// <summary>
+        /// Returns the child structure nodes.
+        /// </summary>
+        public IEnumerable<IStructureNode> GetStructureNodes(IStructureNode iterator)
+            => iterator.GetEnumerable(ComObject.GetStructureNodeIdsList);
+
         #endregion
     }
 }

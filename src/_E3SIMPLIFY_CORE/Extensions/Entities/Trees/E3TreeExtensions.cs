@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using e3 = Zuken.E3.Lib.Api;
 namespace E3series.Simplify.Extensions.Entities
 {
     public static class E3TreeExtensions

@@ -1,0 +1,10 @@
+namespace E3series.Simplify.Entities.Enums
+{
+    public enum MessageType
+    {
+        Message,
+        Info,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using E3series.Simplify.Entities.Base.Interfaces;
+
+namespace E3series.Simplify.Entities.Interfaces
+{
+    public interface IBoard : IComObjectProvider<e3.e3Board>, IDisposable, IE3IdentificatedGlobal, IE3Identificated, IE3IdentificatedReadonly
+    {
+    }
+}

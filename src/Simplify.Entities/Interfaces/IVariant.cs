@@ -1,0 +1,9 @@
+using System;
+using E3series.Simplify.Entities.Base.Interfaces;
+
+namespace E3series.Simplify.Entities.Interfaces
+{
+    public interface IVariant : IComObjectProvider<e3.e3Variant>, IDisposable, IE3IdentificatedGlobal, IE3Identificated, IE3IdentificatedReadonly
+    {
+    }
+}

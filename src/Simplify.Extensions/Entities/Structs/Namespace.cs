@@ -1,0 +1,3 @@
+namespace E3series.Simplify.Extensions.Structs
+{
+}
