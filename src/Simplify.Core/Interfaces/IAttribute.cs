@@ -6,7 +6,6 @@ namespace e3
 		// Library: Attribute.tlb 
 		[ComImport()] 
 		[Guid("3B3F9E17-3240-4A9F-9123-8C038B594254")] 
-		[TypeIdentifier]
 		public interface IAttributeInterface
 		{
 			/// <summary>

@@ -6,7 +6,6 @@ namespace e3
 		// Library: component.tlb 
 		[ComImport()] 
 		[Guid("20DBE612-2384-4CE6-946C-90A9551E7EAA")] 
-		[TypeIdentifier]
 		public interface IComponentInterface
 		{
 			/// <summary>

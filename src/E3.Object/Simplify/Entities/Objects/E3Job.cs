@@ -82,12 +82,12 @@ namespace E3series.Simplify.Entities
 
         public System.Drawing.FontStyle GetGraphTextStyle()
         {
-            return (System.Drawing.FontStyle)ComObject.GetGraphStyle();
+            return (System.Drawing.FontStyle)ComObject.GetGraphTextStyle();
         }
 
         public System.Drawing.FontStyle SetGraphTextStyle(System.Drawing.FontStyle value)
         {
-            return (System.Drawing.FontStyle)ComObject.SetGraphStyle((int)value);
+            return (System.Drawing.FontStyle)ComObject.SetGraphTextStyle((int)value);
         }
 
         public System.Drawing.FontStyle GraphTextStyle
