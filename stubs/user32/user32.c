@@ -70,10 +70,10 @@ intptr_t GetForegroundWindow(void)
     return h;
 }
 
+/* Handle 0 is a window too: .NET on Linux gives every process' MainWindowHandle as 0,
+   so E3's main window, as the library finds it, is window 0. */
 BOOL SetForegroundWindow(intptr_t hwnd)
 {
-    if (hwnd == 0)
-        return 0;
     pthread_mutex_lock(&lock);
     find_window(hwnd, 1);
     foreground = hwnd;
@@ -108,9 +108,6 @@ BOOL PostMessage(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam)
     pthread_mutex_unlock(&lock);
     return 1;
 }
-
-BOOL PostMessageW(intptr_t hwnd, uint32_t msg, intptr_t wparam, intptr_t lparam)
-    __attribute__((alias("PostMessage")));
 
 BOOL GetCursorPos(POINT *point)
 {
@@ -152,9 +149,6 @@ int32_t GetClassName(intptr_t hwnd, uint16_t *buffer, int32_t max_count)
     pthread_mutex_unlock(&lock);
     return n;
 }
-
-int32_t GetClassNameW(intptr_t hwnd, uint16_t *buffer, int32_t max_count)
-    __attribute__((alias("GetClassName")));
 
 /* ---- for tests only ---- */
 
