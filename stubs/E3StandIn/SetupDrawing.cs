@@ -1,4 +1,4 @@
-// Sets up the stand-in's project for tests and the example: sheets, devices, pins, cores, symbols and texts.
+// Stands in for E3.series: sets up the in-memory project for tests and the example: sheets, devices, pins, cores, symbols and texts.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Sets up the stand-in's project for tests and the example: attributes, signals, nets, net segments, structure nodes, fields.
+// Stands in for E3.series: sets up the in-memory project for tests and the example: attributes, signals, nets, net segments, structure nodes, fields.
 using System.Linq;
 
 namespace E3StandIn

@@ -57,6 +57,7 @@ namespace E3series.Simplify.Extensions.Entities
             }
 
             var ret = new List<int>();
+            var deviceId = device.GetId();
             foreach (var id in devices.ToIEnumerable())
             {
                 device.SetId(id);
@@ -69,6 +70,7 @@ namespace E3series.Simplify.Extensions.Entities
                     ret.Add(id);
                 }
             }
+            device.SetId(deviceId);
 
             return ret;
         }
