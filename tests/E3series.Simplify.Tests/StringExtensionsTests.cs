@@ -61,5 +61,14 @@ namespace E3series.Simplify.Tests
             Assert.Equal(new[] { "Cable-duct" }, "Cable-duct".WordWrap(Font, 10, width, false, Extensions.Entities.Enums.TextModeEnum.Normal, System.Drawing.FontStyle.Regular).ToArray());
             Assert.Equal(new[] { "Cable-", "duct" }, "Cable-duct".WordWrap(Font, 10, width, true, Extensions.Entities.Enums.TextModeEnum.Normal, System.Drawing.FontStyle.Regular).ToArray());
         }
+
+        [Fact]
+        public void WordWrapBreaksWhereTheLineWithTheNextWordMeasuresWiderThanTheWidth()
+        {
+            float width = "one two".GetWidthInE3Millimeters(Font, 10) - 1;
+            var lines = "one two".WordWrap(Font, 10, width).ToList();
+            Assert.Equal(new[] { "one ", "two" }, lines);
+            Assert.All(lines, line => Assert.True(line.TrimEnd().GetWidthInE3Millimeters(Font, 10) <= width));
+        }
     }
 }

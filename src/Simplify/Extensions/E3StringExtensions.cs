@@ -190,7 +190,7 @@ namespace E3series.Simplify.Extensions
                         foreach (var subStr in subStrings)
                         {
                             var word = subStr;
-                            if (GetWidthInE3Millimeters(currentLine, fontName, fontSize, fontMode, fontStyle) + GetWidthInE3Millimeters(word, fontName, fontSize, fontMode, fontStyle) > width)
+                            if (GetWidthInE3Millimeters((currentLine + word).TrimEnd(), fontName, fontSize, fontMode, fontStyle) > width)
                             {
                                 if (!string.IsNullOrEmpty(currentLine))
                                 {
