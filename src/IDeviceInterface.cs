@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace e3
 {
-	[ComImport,Guid("CD54A132-9F61-4839-8171-3114510031B7")]
+	[ComImport,Guid("CD54A132-9F61-4839-8171-3114510031B7"),InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IDeviceInterface : IDeviceInterface_923
 	{
 		[DispId(1)]

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace e3
 {
-	[ComImport,Guid("384D1911-9BA2-4F3D-8E98-E92051210C03")]
+	[ComImport,Guid("384D1911-9BA2-4F3D-8E98-E92051210C03"),InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IFieldInterface : IFieldInterface_920
 	{
 		[DispId(1)]

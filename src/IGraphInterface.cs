@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace e3
 {
-	[ComImport,Guid("C56ADE6B-D5A7-4661-8F15-A6B4B27E914B")]
+	[ComImport,Guid("C56ADE6B-D5A7-4661-8F15-A6B4B27E914B"),InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface IGraphInterface : IGraphInterface_912
 	{
 		[DispId(1)]

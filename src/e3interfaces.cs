@@ -2,6 +2,7 @@ using System.Runtime.InteropServices;
 namespace e3 {
 [ComImport()]
 [Guid("E0695973-6E33-4F5C-9C11-E4A49461DF92")]
+[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 public interface IJobInterface: IJobInterface_922 {	// IJobInterface
 
 [DispId(1)]

@@ -129,7 +129,16 @@ namespace E3series.Simplify.Entities
 
         public bool IsApplicationRunning() => Process.GetProcesses().Any(p => p.Id == ProcessId);
 
-        public IntPtr MainWindowHandle => Process.GetProcessById(ProcessId).MainWindowHandle;
+        public IntPtr MainWindowHandle
+        {
+            get
+            {
+                using (var process = Process.GetProcessById(ProcessId))
+                {
+                    return process.MainWindowHandle;
+                }
+            }
+        }
 
         public bool Is64Bit()
         {

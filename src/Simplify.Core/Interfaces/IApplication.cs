@@ -6,6 +6,7 @@ namespace e3
 		// Library: application.tlb 
 		[ComImport()] 
 		[Guid("39BA00B9-318B-472A-A764-C6196B120AAD")] 
+		[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)] 
 		public interface IApplicationInterface : IApplicationInterface_900
 		{
 			/// <summary>

@@ -6,6 +6,7 @@ namespace e3
 		// Library: Attribute.tlb 
 		[ComImport()] 
 		[Guid("3B3F9E17-3240-4A9F-9123-8C038B594254")] 
+		[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)] 
 		public interface IAttributeInterface
 		{
 			/// <summary>

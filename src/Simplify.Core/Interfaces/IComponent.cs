@@ -6,6 +6,7 @@ namespace e3
 		// Library: component.tlb 
 		[ComImport()] 
 		[Guid("20DBE612-2384-4CE6-946C-90A9551E7EAA")] 
+		[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)] 
 		public interface IComponentInterface
 		{
 			/// <summary>

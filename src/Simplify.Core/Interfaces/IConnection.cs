@@ -6,6 +6,7 @@ namespace e3
 		// Library: connection.tlb 
 		[ComImport()] 
 		[Guid("83026979-BB93-438B-B378-C937C2635722")] 
+		[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)] 
 		public interface IConnectionInterface : IConnectionInterface_850
 		{
 			/// <summary>

@@ -128,8 +128,8 @@ namespace E3series.Simplify.Extensions
             using (Font font = new Font(fontName, fontSize, fontStyle, GraphicsUnit.Point))
             {
                 using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+                using (StringFormat format = new StringFormat(StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap))
                 {
-                    StringFormat format = new StringFormat(StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap);
                     float widthFactor = 1;
                     switch (fontMode)
                     {
@@ -204,6 +204,10 @@ namespace E3series.Simplify.Extensions
                             output.Append(word);
                             currentLine += word;
                         }
+                    }
+                    else
+                    {
+                        output.Append(stringLine);
                     }
                 }
 

@@ -31,7 +31,7 @@ namespace E3series.Simplify.Extensions.Entities
 
                 string terminalSymbolsQuery = $"SELECT {separator}Gate{separator}.{separator}CCTNAME{separator} " +
                                               $"FROM {separator}{tableSchema}{separator}{tableSchemaSeparator}{separator}ComponentData{separator} " +
-                                              $"INNER JOIN {separator}Gate{separator} " +
+                                              $"INNER JOIN {separator}{tableSchema}{separator}{tableSchemaSeparator}{separator}Gate{separator} " +
                                               $"ON {separator}{tableSchema}{separator}{tableSchemaSeparator}{separator}ComponentData{separator}.{separator}LPNTR{separator} = {separator}Gate{separator}.{separator}ENTRY{separator} " +
                                               $"WHERE ({separator}{tableSchema}{separator}{tableSchemaSeparator}{separator}ComponentData{separator}.{separator}ENTRYTYP{separator} = 25) " +
                                               $"AND ({separator}Gate{separator}.{separator}CCTNAME{separator} <> 'DUMMYSYM') AND ({separator}Gate{separator}.{separator}CCTNAME{separator} <> '.NOCONN.') " +
@@ -261,7 +261,7 @@ namespace E3series.Simplify.Extensions.Entities
         /// Creates OleDbConnection object based on connectionString provided
         /// </summary>
         /// <param name="oleDbConnectionString">My connection string</param>
-        /// <returns>OleDbConnection from connectionString, null otherwise</returns>
+        /// <returns>OleDbConnection from connectionString; InvalidOperationException when no installed provider can open it</returns>
         private static OleDbConnection GetConnection(string oleDbConnectionString)
         {
             // Using OleDb builder to create connection string
@@ -311,7 +311,7 @@ namespace E3series.Simplify.Extensions.Entities
                 }
                 if (error)
                 {
-                    return null;
+                    throw new InvalidOperationException("No installed OLE DB provider can open the database.");
                 }
             }
 
@@ -358,8 +358,11 @@ namespace E3series.Simplify.Extensions.Entities
         public static void RefreshDrawing(this e3.IApplicationInterface application)
         {
             int processId = application.GetId();
-            Process process = Process.GetProcessById(processId);
-            IntPtr mainWindowHandle = process.MainWindowHandle;
+            IntPtr mainWindowHandle;
+            using (Process process = Process.GetProcessById(processId))
+            {
+                mainWindowHandle = process.MainWindowHandle;
+            }
 
             SendKeysInWindowByHandle(mainWindowHandle, 116);
         }

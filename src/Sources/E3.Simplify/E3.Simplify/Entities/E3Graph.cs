@@ -71,7 +71,7 @@ namespace E3series.Simplify.Entities
             bool isOnlyOneRow = false, float interval = 0.3f)
         {
             var factory = new List<int>();
-            var lines = str.WordWrap(font.Name, font.Size, (float)rectangle.Width, 
+            var lines = isOnlyOneRow ? new List<string> { str } : str.WordWrap(font.Name, font.Size, (float)rectangle.Width, 
                 true, mode, font.Style).ToList();
             var step = interval * font.Size;
             var coordX = rectangle.Left;
@@ -125,7 +125,7 @@ namespace E3series.Simplify.Entities
             bool isOnlyOneRow = false, float interval = 0.3f)
         {
             var factory = new List<int>();
-            var lines = str.WordWrap(font.Name, font.Size, (float)rectangle.Height, 
+            var lines = isOnlyOneRow ? new List<string> { str } : str.WordWrap(font.Name, font.Size, (float)rectangle.Height, 
                 true, mode, font.Style).ToList();
             var step = interval * font.Size;
             double coordX = 0;
