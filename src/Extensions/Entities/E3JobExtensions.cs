@@ -3,7 +3,6 @@ using System.Linq;
 
 namespace E3series.Simplify.Extensions.Entities
 {
-    using Extensions.Structs;
     using global::e3;
 
     /// <summary>

@@ -1,3 +1,0 @@
-namespace E3series.Simplify.Extensions.Structs
-{
-}
