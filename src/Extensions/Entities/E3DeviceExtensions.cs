@@ -31,9 +31,9 @@ namespace E3series.Simplify.Extensions.Entities
             {
                 return new int[0];
             }
-            object devices = null;
-            device.GetViewIds(ref devices);
-            return devices.ToIEnumerable();
+            object viewIds = null;
+            device.GetViewIds(ref viewIds);
+            return viewIds.ToIEnumerable();
         }
 
         /// <summary>
@@ -127,9 +127,9 @@ namespace E3series.Simplify.Extensions.Entities
             {
                 return new int[0];
             }
-            object corIds = null;
-            device.GetAllCoreIds(ref corIds);
-            return corIds.ToIEnumerable();
+            object coreIds = null;
+            device.GetAllCoreIds(ref coreIds);
+            return coreIds.ToIEnumerable();
         }
 
         /// <summary>

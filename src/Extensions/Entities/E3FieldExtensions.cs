@@ -34,11 +34,11 @@ namespace E3series.Simplify.Extensions.Entities
         {
             object e3X = null;
             object e3Y = null;
-            object sheetName = null;
+            object grid = null;
 
-            var res = fld.GetSchemaLocation(ref e3X, ref e3Y, ref sheetName);
+            var res = fld.GetSchemaLocation(ref e3X, ref e3Y, ref grid);
 
-            return res == 0 ? (SchemaLocationStruct?)null : new SchemaLocationStruct((double)e3X, (double)e3Y, sheetName as string);
+            return res == 0 ? (SchemaLocationStruct?)null : new SchemaLocationStruct((double)e3X, (double)e3Y, grid as string);
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace E3series.Simplify.Extensions.Entities
         {
             object e3X = null;
             object e3Y = null;
-            object sheetName = null;
-            return fld.GetSchemaLocation(ref e3X, ref e3Y, ref sheetName);
+            object grid = null;
+            return fld.GetSchemaLocation(ref e3X, ref e3Y, ref grid);
         }
 
         /// <summary>

@@ -15,9 +15,9 @@ namespace E3series.Simplify.Extensions.Entities
         /// <param name="net">The net.</param>
         public static IEnumerable<int> GetNetSegmentIdsList(this INetInterface net)
         {
-            object nets = null;
-            net.GetNetSegmentIds(ref nets);
-            return nets.ToIEnumerable();
+            object netSegmentIds = null;
+            net.GetNetSegmentIds(ref netSegmentIds);
+            return netSegmentIds.ToIEnumerable();
         }
     }
 }

@@ -38,9 +38,9 @@ namespace E3series.Simplify.Extensions.Entities
                 return new int[0];
             }
 
-            object map = null;
-            pin.GetDestinationIds(ref map);
-            return map.ToIEnumerable();
+            object destinationIds = null;
+            pin.GetDestinationIds(ref destinationIds);
+            return destinationIds.ToIEnumerable();
         }
 
         /// <summary>
@@ -83,11 +83,11 @@ namespace E3series.Simplify.Extensions.Entities
         {
             object e3X = null;
             object e3Y = null;
-            object sheetName = null;
+            object grid = null;
 
-            var res = pin.GetSchemaLocation(ref e3X, ref e3Y, ref sheetName);
+            var res = pin.GetSchemaLocation(ref e3X, ref e3Y, ref grid);
 
-            return res == 0 ? (SchemaLocationStruct?)null : new SchemaLocationStruct((double)e3X, (double)e3Y, sheetName as string);
+            return res == 0 ? (SchemaLocationStruct?)null : new SchemaLocationStruct((double)e3X, (double)e3Y, grid as string);
         }
 
         /// <summary>
@@ -98,8 +98,8 @@ namespace E3series.Simplify.Extensions.Entities
         {
             object e3X = null;
             object e3Y = null;
-            object sheetName = null;
-            return pin.GetSchemaLocation(ref e3X, ref e3Y, ref sheetName);
+            object grid = null;
+            return pin.GetSchemaLocation(ref e3X, ref e3Y, ref grid);
         }
 
         /// <summary>

@@ -99,9 +99,9 @@ namespace E3series.Simplify.Extensions.Entities
                 return new int[0];
             }
 
-            object pinIds = null;
-            sht.GetGraphIds(ref pinIds);
-            return pinIds.ToIEnumerable();
+            object graphIds = null;
+            sht.GetGraphIds(ref graphIds);
+            return graphIds.ToIEnumerable();
         }
 
         /// <summary>

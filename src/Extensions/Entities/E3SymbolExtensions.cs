@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using e3 = Zuken.E3.Lib.Api;
 using E3series.Simplify.Extensions.Entities.Structs;
 using Zuken.E3.Lib.Api;
 
@@ -24,22 +23,22 @@ namespace E3series.Simplify.Extensions.Entities
         {
             object x = null;
             object y = null;
-            object location = null;
+            object grid = null;
 
-            return symbol.GetSchemaLocation(ref x, ref y, ref location);
+            return symbol.GetSchemaLocation(ref x, ref y, ref grid);
         }
         public static SchemaLocationStruct? GetSchemaLocationStruct(this ISymbolInterface symbol)
         {
             object x = null;
             object y = null;
-            object location = null;
+            object grid = null;
 
-            if (symbol.GetSchemaLocation(ref x, ref y, ref location) == 0)
+            if (symbol.GetSchemaLocation(ref x, ref y, ref grid) == 0)
             {
                 return null;
             }
 
-            return new SchemaLocationStruct((double)x, (double)y, location as string);
+            return new SchemaLocationStruct((double)x, (double)y, grid as string);
         }
 
         internal static String GetSymbolNameWithoutCharacteristic(this string symbolTypeName)
