@@ -16,7 +16,7 @@ namespace E3series.Simplify.Extensions.Entities
     {
         #region Custom Extensions
         /// <summary>
-        /// Returns all symbols from database
+        /// Returns all terminal symbols from database
         /// </summary>
         /// <param name="application">IApplicationInterface application</param>
         /// <returns>Symbol names</returns>
@@ -250,8 +250,7 @@ namespace E3series.Simplify.Extensions.Entities
                 {
                     while(symbolReader != null && symbolReader.Read())
                     {
-                        string symbolName = symbolReader.GetString(0);
-                        yield return symbolName;
+                        yield return symbolReader.GetString(0);
                     }
                 }
             }
@@ -279,7 +278,7 @@ namespace E3series.Simplify.Extensions.Entities
             }
 
             // Check requested provider is installed
-            if (!installedProviders.Distinct().ToList().Contains(connectionBuilder.Provider, StringComparer.InvariantCultureIgnoreCase))
+            if (!installedProviders.Contains(connectionBuilder.Provider, StringComparer.InvariantCultureIgnoreCase))
             {
                 // Set default based on CPU
                 List<string> desiredProviders = IntPtr.Size == 8
