@@ -44,7 +44,7 @@ namespace E3series.Simplify.Entities
 
         #endregion
 
-        #region Gragh Item
+        #region Graph Item
 
         public int CreateGroup(IList<int> ids)
         {
@@ -70,7 +70,7 @@ namespace E3series.Simplify.Entities
             StringAlignment verticalAlignment = StringAlignment.Center, 
             bool isOnlyOneRow = false, float interval = 0.3f)
         {
-            var factory = new List<int>();
+            var textIds = new List<int>();
             var lines = isOnlyOneRow ? new List<string> { str } : str.WordWrap(font.Name, font.Size, (float)rectangle.Width, 
                 true, mode, font.Style).ToList();
             var step = interval * font.Size;
@@ -102,7 +102,7 @@ namespace E3series.Simplify.Entities
             foreach (var textStr in lines)
             {
                 text.Id = CreateText(sheet.Id, textStr, coordX, coordY);
-                factory.Add(text.Id);
+                textIds.Add(text.Id);
                 if (Math.Abs(ComObject.GetTextHeight() - font.Size) > 0.01) 
                     ComObject.SetTextHeight(font.Size);
                 if (ComObject.GetTextFontName() != font.Name)
@@ -115,7 +115,7 @@ namespace E3series.Simplify.Entities
                     text.SetMode(mode);
                 coordY -= font.Size + step;
             }
-            return factory;
+            return textIds;
         }
 
         public List<int> CreateText(int sheetId, IText text, RectangleStruct rectangle, 
@@ -124,7 +124,7 @@ namespace E3series.Simplify.Entities
             StringAlignment verticalAlignment = StringAlignment.Center, 
             bool isOnlyOneRow = false, float interval = 0.3f)
         {
-            var factory = new List<int>();
+            var textIds = new List<int>();
             var lines = isOnlyOneRow ? new List<string> { str } : str.WordWrap(font.Name, font.Size, (float)rectangle.Height, 
                 true, mode, font.Style).ToList();
             var step = interval * font.Size;
@@ -155,7 +155,7 @@ namespace E3series.Simplify.Entities
             foreach (var textStr in lines)
             {
                 text.Id = ComObject.CreateRotatedText(sheetId, textStr, coordX, coordY, 90f);
-                factory.Add(text.Id);
+                textIds.Add(text.Id);
                 if (Math.Abs(ComObject.GetTextHeight() - font.Size) > 0.01) 
                     ComObject.SetTextHeight(font.Size);
                 if (ComObject.GetTextFontName() != font.Name)
@@ -168,7 +168,7 @@ namespace E3series.Simplify.Entities
                     text.SetMode(mode);
                 coordX += font.Size + step;
             }
-            return factory;
+            return textIds;
         }
 
         public List<int> CreateTextRotated(ISheet sheet, IText text, RectangleStruct rectangle, 

@@ -305,7 +305,7 @@ namespace E3series.Simplify.Entities
         public int ExportPDF(string fileName, IList<int> sheetIds, ExportPDFFlags options, string password = "")
         {
             object sheets = sheetIds.ToE3Array();
-            return ((e3.IJobInterface)ComObject).ExportPDF(fileName, ref sheets, (int)options, password);
+            return ComObject.ExportPDF(fileName, ref sheets, (int)options, password);
         }
         #endregion
 

@@ -47,7 +47,7 @@ namespace E3series.Simplify.Entities
         #region Implementing INetSegment
 
         /// <summary>
-        /// Returns the objNet ID
+        /// Returns the net ID
         /// </summary>
         public int NetId => ComObject.GetNetId();
 
