@@ -67,7 +67,7 @@ namespace E3series.Simplify.Extensions
         /// <param name="source">The original string</param>
         /// <param name="toCheck">The list of the strings to check</param>
         /// <param name="comp">The StringComparison type for the comparison</param>
-        /// <param name="isAny">Chould be matching any ignored words or all</param>
+        /// <param name="isAny">Whether any or all of the strings to check must be found</param>
         /// <returns>Returns true or false</returns>
         public static bool Contains(this string source, IEnumerable<string> toCheck, StringComparison comp, bool isAny = true)
         {
@@ -278,7 +278,7 @@ namespace E3series.Simplify.Extensions
         /// </summary>
         /// <param name="str">The string.</param>
         /// <param name="splitChars">The array of charachters to use as splitter.</param>
-        /// <returns>A string array containing the split strings</returns>
+        /// <returns>A list containing the split strings</returns>
         private static List<string> Explode(this string str, char[] splitChars)
         {
             var items = new List<string>();
@@ -296,7 +296,7 @@ namespace E3series.Simplify.Extensions
                 }
 
                 string item = str.Substring(start, pos - start);
-                char pattern = str.Substring(pos, 1)[0];
+                char pattern = str[pos];
                 
                 if (char.IsWhiteSpace(pattern))
                 {

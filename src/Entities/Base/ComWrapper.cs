@@ -15,7 +15,7 @@ namespace E3series.Simplify.Entities.Base
         }
 
         /// <summary>
-        /// The wrapper that created this one (the job for entities, null for the application)
+        /// The wrapper that created this one (the job for entities, the application for the job and user menu items, null for the application)
         /// </summary>
         public dynamic Parent { get; }
 
