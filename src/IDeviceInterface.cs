@@ -24,14 +24,14 @@ namespace e3
 		string GetAssignment();
 
 		[DispId(6)]
-		int SetAssignment([In][MarshalAs(UnmanagedType.BStr)] string name);
+		int SetAssignment([In][MarshalAs(UnmanagedType.BStr)] string assignment);
 
 		[DispId(7)]
 		[return: MarshalAs(UnmanagedType.BStr)]
 		string GetLocation();
 
 		[DispId(8)]
-		int SetLocation([In][MarshalAs(UnmanagedType.BStr)] string name);
+		int SetLocation([In][MarshalAs(UnmanagedType.BStr)] string location);
 
 		[DispId(11)]
 		[return: MarshalAs(UnmanagedType.BStr)]

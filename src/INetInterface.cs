@@ -7,7 +7,7 @@ namespace e3
        [ComImport]
        [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
        [Guid("79ADAFFD-BAA9-4DEB-891E-B0EDD718673B")]
-       [TypeLibType(4096)]
+       [TypeLibType(TypeLibTypeFlags.FDispatchable)]
               public interface INetInterface
        {
                             [DispId(1)]
@@ -23,7 +23,7 @@ namespace e3
               [DispId(15)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetNetSegmentIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(16)]

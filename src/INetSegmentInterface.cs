@@ -7,7 +7,7 @@ namespace e3
        [ComImport]
        [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
        [Guid("3321F526-917F-4F7F-B92C-2A3DD2228657")]
-       [TypeLibType(4096)]
+       [TypeLibType(TypeLibTypeFlags.FDispatchable)]
        public interface INetSegmentInterface : INetSegmentInterface_922
        {
               [DispId(1)]
@@ -23,13 +23,13 @@ namespace e3
               [DispId(19)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1040)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable | TypeLibFuncFlags.FDisplayBind)]
               int GetNetId();
 
               [DispId(43)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetNodeIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
        }
 }

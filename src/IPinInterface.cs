@@ -7,7 +7,7 @@ namespace e3
               [ComImport]
               [Guid("A0E88012-31CA-41EA-A7E2-FB85ACA5E54A")]
               [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-              [TypeLibType(4096)]
+              [TypeLibType(TypeLibTypeFlags.FDispatchable)]
        public interface IPinInterface : IPinInterface_923
        {
               [DispId(1)]
@@ -38,7 +38,7 @@ namespace e3
               [DispId(8)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetAttributeIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids, [In, Optional, MarshalAs(UnmanagedType.BStr)] string attnam);
 
               [DispId(9)]
@@ -79,7 +79,7 @@ namespace e3
               [DispId(26)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetSchemaLocation([In, Out, MarshalAs(UnmanagedType.Struct)] ref object x, [In, Out, MarshalAs(UnmanagedType.Struct)] ref object y, [In, Out, MarshalAs(UnmanagedType.Struct)] ref object grid, [In, Out, Optional, MarshalAs(UnmanagedType.Struct)] ref object column_value, [In, Out, Optional, MarshalAs(UnmanagedType.Struct)] ref object row_value);
 
               [DispId(29)]
@@ -90,7 +90,7 @@ namespace e3
               [DispId(30)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetCoreIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(33)]
@@ -101,7 +101,7 @@ namespace e3
               [DispId(34)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetDestinationIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(35)]
@@ -122,7 +122,7 @@ namespace e3
               [DispId(56)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetViewIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(59)]

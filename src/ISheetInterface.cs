@@ -7,7 +7,7 @@ namespace e3
        [ComImport]
        [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
        [Guid("C72A4645-16E5-40BE-87EA-0B43C277D0BA")]
-       [TypeLibType(4096)]
+       [TypeLibType(TypeLibTypeFlags.FDispatchable)]
        public interface ISheetInterface : ISheetInterface_923
        {
               [DispId(1)]
@@ -53,7 +53,7 @@ namespace e3
               [DispId(9)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetTextIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids, [In, Optional] int txttyp, [In, MarshalAs(UnmanagedType.BStr)] string search_string = "");
 
               [DispId(10)]
@@ -64,7 +64,7 @@ namespace e3
               [DispId(11)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetSymbolIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(12)]
@@ -90,7 +90,7 @@ namespace e3
               [DispId(18)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetGraphIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(22)]
@@ -106,7 +106,7 @@ namespace e3
               [DispId(28)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetAttributeIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids, [In, Optional, MarshalAs(UnmanagedType.BStr)] string attnam);
 
               [DispId(29)]
@@ -157,7 +157,7 @@ namespace e3
               [DispId(44)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetEmbeddedSheetIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(46)]
@@ -168,7 +168,7 @@ namespace e3
               [DispId(50)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int SetFormat([In, MarshalAs(UnmanagedType.BStr)] string sym, [In, Optional, MarshalAs(UnmanagedType.BStr)] string rot);
 
               [DispId(51)]
@@ -199,7 +199,7 @@ namespace e3
               [DispId(85)]
               [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
               [return: MarshalAs(UnmanagedType.I4)]
-              [TypeLibFunc(1024)]
+              [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable)]
               int GetHyperlinkTextIds([In, Out, MarshalAs(UnmanagedType.Struct)] ref object ids);
 
               [DispId(88)]

@@ -14,9 +14,9 @@ namespace E3StandIn
         public string GetName() => Item?.Name ?? "";
         public int SetName(string name) => Change(() => Item.Name = name);
         public string GetAssignment() => Item?.Get("Assignment", "") ?? "";
-        public int SetAssignment(string name) => Change(() => Item.Set("Assignment", name));
+        public int SetAssignment(string assignment) => Change(() => Item.Set("Assignment", assignment));
         public string GetLocation() => Item?.Get("Location", "") ?? "";
-        public int SetLocation(string name) => Change(() => Item.Set("Location", name));
+        public int SetLocation(string location) => Change(() => Item.Set("Location", location));
         public string GetComponentName() => Item?.Get("ComponentName", "") ?? "";
         public int SetComponentName(string name, string version) => Change(() => Item.Set("ComponentName", name).Set("ComponentVersion", version));
         public string GetMasterPinName() => Item?.Get("MasterPinName", "") ?? "";
